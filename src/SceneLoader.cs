@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+
+public class SceneLoader : MonoBehaviour
+{
+    public void loadScene(int SceneIndex)
+     {
+        SceneManager.LoadScene(SceneIndex);
+     }
+}
