@@ -3,6 +3,9 @@ using UnityEngine;
 public class CanvasControl : MonoBehaviour
 {
     public int index;
+    // The screen's canvas. This script sits on an object that stays active, as an inactive object
+    // gets no Update that could show it again.
+    public GameObject canvas;
     // Start is called before the first frame update
     void Start()
     {
@@ -14,9 +17,9 @@ public class CanvasControl : MonoBehaviour
     {
         
         if(HelloWorld.sceneIndex == index){
-            gameObject.SetActive(true);
+            canvas.SetActive(true);
         }else{
-            gameObject.SetActive(false);
+            canvas.SetActive(false);
         }
     }
 }

@@ -2,12 +2,11 @@ using UnityEngine;
 
 public class HeartClick : MonoBehaviour
 {
-    private int health;
+    private GameObject player;
     // Start is called before the first frame update
     void Start()
     {
-        GameObject player = GameObject.Find("HelloWorld");
-        health = player.GetComponent<HelloWorld>().getLives();
+        player = GameObject.Find("Main Camera");
     }
 
     // Update is called once per frame
@@ -18,6 +17,6 @@ public class HeartClick : MonoBehaviour
     void OnMouseDown()
     {
         Destroy(gameObject);
-        health+=1;
+        player.GetComponent<HelloWorld>().LoseLives(-1);
     }
 }

@@ -5,6 +5,8 @@ public class HighScore : MonoBehaviour
     private GameObject player;
     public Button button;
     private Text label;
+    // The high score held before the round ended; HelloWorld saves a beaten one at once.
+    private int oldHighScore;
     // Start is called before the first frame update
     void Start()
     {
@@ -19,8 +21,9 @@ public class HighScore : MonoBehaviour
         if (!(player.GetComponent<HelloWorld>().checkGameOver()))
         {
             button.gameObject.SetActive(false);
+            oldHighScore = save.highScore;
         }        
-        else if (highScore > save.highScore)
+        else if (highScore > oldHighScore)
         {
             button.gameObject.SetActive(true);
         }

@@ -94,4 +94,18 @@ public class ItemTests : SceneTest
         Assert.Equal(0, Logged("Vibrate"));
         Assert.Equal(0, Logged("PlayClipAtPoint"));
     }
+
+    [Fact]
+    public void TappedHeartGivesALifeAndGoes()
+    {
+        GameObject heart = new GameObject("Heart");
+        heart.AddComponent<HeartClick>();
+        Run(1f / 60f);
+
+        EventSystem.Tap(heart);
+        Run(1f / 60f);
+
+        Assert.Equal(4, player.getLives());
+        Assert.Null(GameObject.Find("Heart"));
+    }
 }

@@ -49,6 +49,28 @@ public class RoundTests : SceneTest
     }
 
     [Fact]
+    public void HighScoreButtonShowsWhenTheRoundBeatTheOldBest()
+    {
+        HighScore highScore = Label<HighScore>("High Score").GetComponent<HighScore>();
+        highScore.button = Add<Button>("High Score Button");
+        save.highScore = 3;
+        save.SaveFile();
+        Run(1f / 60f);
+
+        player.addScore(5);
+        player.LoseLives(3);
+        Run(2f / 60f);
+        Assert.True(highScore.button.gameObject.activeSelf);
+
+        player.reset();
+        Run(1f / 60f);
+        player.addScore(4);
+        player.gameOver = true;
+        Run(2f / 60f);
+        Assert.False(highScore.button.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void RestartShowsAtGameOverAndStartsANewRound()
     {
         Restart restart = Label<Restart>("Restart").GetComponent<Restart>();

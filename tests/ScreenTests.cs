@@ -17,9 +17,10 @@ public class ScreenTests : SceneTest
 
     static GameObject Canvas(int index)
     {
-        GameObject canvas = new GameObject("Canvas " + index);
-        canvas.AddComponent<CanvasControl>().index = index;
-        return canvas;
+        CanvasControl control = Add<CanvasControl>("Canvas Control " + index);
+        control.index = index;
+        control.canvas = new GameObject("Canvas " + index);
+        return control.canvas;
     }
 
     static Button PlayButton(int scene)
@@ -55,7 +56,10 @@ public class ScreenTests : SceneTest
     [Fact]
     public void ButtonMovesTheCameraToItsScreen()
     {
+        GameObject menu = Canvas(1);
+        GameObject game = Canvas(6);
         Button play = PlayButton(6);
+        Button back = PlayButton(1);
         camera.transform.position = cameraMovement.mainMenu;
         Run(1f / 60f);
 
@@ -67,6 +71,13 @@ public class ScreenTests : SceneTest
         Assert.False(HelloWorld.inPos);
         Run(1.1f);
         Assert.True(HelloWorld.inPos);
+        Assert.True(game.activeSelf);
+        Assert.False(menu.activeSelf);
+
+        back.onClick.Invoke();
+        Run(1f / 60f);
+        Assert.True(menu.activeSelf);
+        Assert.False(game.activeSelf);
     }
 
     [Fact]
