@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         const float gravity = -9.81f;
         public Vector2 velocity;
-        public float angularVelocity;
+        float angularVelocity;
         public float gravityScale = 1f;
         Vector2 force;
         float torque;
