@@ -19,6 +19,9 @@ public class Spawner : MonoBehaviour
         if(player.GetComponent<HelloWorld>().checkGameOver()){
         CancelInvoke();
         }
+        else if(!IsInvoking("caseManager")){
+        InvokeRepeating("caseManager", 0f, 1f);
+        }
     }
     public void Spawn()
     {
@@ -43,7 +46,7 @@ public class Spawner : MonoBehaviour
     }
     public void caseManager()
     {
-        int randomCase = Random.Range(-3,3);
+        int randomCase = Random.Range(-3,4);
         if(randomCase == 1)
         {
             allGood();

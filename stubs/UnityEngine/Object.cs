@@ -159,6 +159,11 @@ namespace UnityEngine
             EngineLoop.invokes.Add(new EngineLoop.Invoke { behaviour = this, methodName = methodName, due = Time.time + time, rate = repeatRate });
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return EngineLoop.invokes.Exists(i => i.behaviour == this && i.methodName == methodName);
+        }
+
         public void CancelInvoke()
         {
             EngineLoop.invokes.RemoveAll(i => i.behaviour == this);
