@@ -91,13 +91,14 @@ public class SpawnerSingle : MonoBehaviour
     void Reset()
     {
         int _newIndex = HelloWorld.sceneIndex;
-        // Only a change in the shared scene index restarts the spawner. intervalTime returns to 5
-        // and the delay clock starts again from the current time.
+        // Only a change in the shared scene index restarts the spawner. intervalTime returns to 5,
+        // speed to 2 and the delay clock starts again from the current time.
         if(_newIndex != index)
         {
             isRunning = false;
             timer = 0.0f;
             intervalTime = 5f;
+            speed = 2f;
             startTime = 0f;
             ScriptStartTime = 0f;
             score = 0;

@@ -38,7 +38,7 @@ public class SpawnerTests : SceneTest
     }
 
     [Fact]
-    public void LaneSpeedsUpOnceAtEachMultipleOfTen()
+    public void LaneSpeedsUpOnceAtEachMultipleOfTenUntilTheScreenChanges()
     {
         SpawnerSingle lane = Lane(0.5f);
         Run(1.1f);
@@ -49,6 +49,10 @@ public class SpawnerTests : SceneTest
         player.score = 20;
         Run(0.1f);
         Assert.Equal(2.1f, lane.speed, 3);
+
+        HelloWorld.sceneIndex = 3;
+        Run(1f / 60f);
+        Assert.Equal(2f, lane.speed);
     }
 
     [Fact]
@@ -82,7 +86,7 @@ public class SpawnerTests : SceneTest
     }
 
     [Fact]
-    public void PatternRowEverySecondUntilGameOver()
+    public void PatternRowEverySecondWhileTheGameRuns()
     {
         Wire(Add<Spawner>("Cases"), "CottonCandy");
 
@@ -99,5 +103,9 @@ public class SpawnerTests : SceneTest
         player.gameOver = true;
         Run(2f);
         Assert.Equal(12, Spawned().Count);
+
+        player.reset();
+        Run(1f / 60f);
+        Assert.Equal(18, Spawned().Count);
     }
 }
