@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 public class ExitButton : MonoBehaviour
 {
     public Button button;
-    private bool first;
+    private bool first = true;
     private GameObject player;
 
     // Start is called before the first frame update

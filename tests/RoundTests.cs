@@ -98,7 +98,7 @@ public class RoundTests : SceneTest
     }
 
     [Fact]
-    public void ExitActsFromTheSecondTap()
+    public void ExitShowsAnAdAndEndsTheRound()
     {
         ExitButton exit = Add<ExitButton>("Exit");
         exit.button = Add<Button>("Exit Button");
@@ -106,9 +106,6 @@ public class RoundTests : SceneTest
         Run(1f / 60f);
         player.addScore(3);
 
-        exit.button.onClick.Invoke();
-        Assert.Equal(6, HelloWorld.sceneIndex);
-        Assert.Equal(0, Logged("interstitial shown"));
         exit.button.onClick.Invoke();
         Assert.Equal(1, Logged("interstitial shown"));
         Assert.Equal(1, HelloWorld.sceneIndex);
