@@ -58,17 +58,21 @@ public class SpawnerTests : SceneTest
     [Fact]
     public void LaneRestartsItsTimersWhenTheScreenChanges()
     {
+        // Past 7 s the lane's ±2 s jitter can no longer hold back a drop once its restarted delay
+        // is over, so the drop right after the restart is certain.
         Lane(0.5f);
-        while (Spawned().Count == 0)
+        Run(7f);
+        int dropped = Spawned().Count + 1;
+        while (Spawned().Count < dropped)
         {
             Run(1f / 60f);
         }
 
         HelloWorld.sceneIndex = 3;
         Run(0.9f);
-        Assert.Single(Spawned());
+        Assert.Equal(dropped, Spawned().Count);
         Run(0.2f);
-        Assert.Equal(2, Spawned().Count);
+        Assert.Equal(dropped + 1, Spawned().Count);
     }
 
     [Fact]
