@@ -14,7 +14,7 @@ public class AdMob : MonoBehaviour
     /// One-shot guard, so Update destroys the banner only on the first frame after ads are
     /// disabled.
     /// </summary>
-    bool temp = true;
+    bool notDestroyed = true;
     // Use this for initialization
     public void Start()
     {
@@ -72,11 +72,11 @@ public class AdMob : MonoBehaviour
     public void Update()
     {
 
-        if (!save.adsEnabled && temp)
+        if (!save.adsEnabled && notDestroyed)
         {
             //destroys the banner once ads are disabled
             bannerView.Destroy();
-            temp = false;
+            notDestroyed = false;
 
         }
     }

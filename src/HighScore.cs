@@ -17,13 +17,13 @@ public class HighScore : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int highScore = player.GetComponent<HelloWorld>().getScore();
+        int currentScore = player.GetComponent<HelloWorld>().getScore();
         if (!(player.GetComponent<HelloWorld>().checkGameOver()))
         {
             button.gameObject.SetActive(false);
             oldHighScore = save.highScore;
         }        
-        else if (highScore > oldHighScore)
+        else if (currentScore > oldHighScore)
         {
             button.gameObject.SetActive(true);
         }

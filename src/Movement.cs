@@ -6,7 +6,7 @@ public class Movement : MonoBehaviour
     private Rigidbody2D rigid;
     public float speed;
     public bool oddOne;
-    private bool colides;
+    private bool collides;
     private bool scoreAdd;
     private bool soundPlayed;
     private float startTime;
@@ -14,7 +14,7 @@ public class Movement : MonoBehaviour
     private float time;
     private bool timeStarted;
     public AudioClip gameOverSound;
-    bool temp = true;
+    bool gravityUnchanged = true;
     GameObject mainCamera;
 
 
@@ -38,10 +38,10 @@ public class Movement : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (colides && temp)
+        if (collides && gravityUnchanged)
         {
           rigid.gravityScale = (float).5;
-          temp = false;
+          gravityUnchanged = false;
         }
 
         checkIfAbove();
@@ -59,7 +59,7 @@ public class Movement : MonoBehaviour
          this.speed = speed;
      }
      void OnCollisionEnter2D(){
-         colides = true;
+         collides = true;
      }
      void checkIfAbove(){
          Vector2 pos = rigid.position;

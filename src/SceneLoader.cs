@@ -5,8 +5,8 @@ using UnityEngine.UI;
 
 public class SceneLoader : MonoBehaviour
 {
-    public void loadScene(int SceneIndex)
+    public void loadScene(int sceneIndex)
      {
-        SceneManager.LoadScene(SceneIndex);
+        SceneManager.LoadScene(sceneIndex);
      }
 }

@@ -76,15 +76,15 @@ public class Spawner : MonoBehaviour
     public void allBad()
     {
         for (int i = 0; i<6; i++){
-        var curOdj = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-        curOdj.GetComponent<Movement>().speed = 3f;
+        var item = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+        item.GetComponent<Movement>().speed = 3f;
         }
     } 
     public void allGood()
     {
         for (int i = 0; i<6; i++){
-        var curOdj = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-        curOdj.GetComponent<Movement>().speed = 3f;
+        var item = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+        item.GetComponent<Movement>().speed = 3f;
         }
     }
      public void majorityCase()
@@ -117,15 +117,15 @@ public class Spawner : MonoBehaviour
         {
             if(numbers[i] == 1)
             {
-                var curOdj = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-                curOdj.GetComponent<Movement>().speed = 3f;
+                var item = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+                item.GetComponent<Movement>().speed = 3f;
             }
             if(numbers[i] == 2)
             {
-                var curOdj = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-                curOdj.GetComponent<Movement>().speed = 3f;
-                curOdj.GetComponent<Movement>().oddOne = true;
-                curOdj.GetComponent<DestroyOnClick2>().oddOne = true;
+                var item = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+                item.GetComponent<Movement>().speed = 3f;
+                item.GetComponent<Movement>().oddOne = true;
+                item.GetComponent<DestroyOnClick2>().oddOne = true;
             }
         }
     }
@@ -159,15 +159,15 @@ public class Spawner : MonoBehaviour
         {
             if(numbers[i] == 1)
             {
-                var curOdj = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-                curOdj.GetComponent<Movement>().speed = 3f;
+                var item = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+                item.GetComponent<Movement>().speed = 3f;
             }
             if(numbers[i] == 2)
             {
-                var curOdj = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-                curOdj.GetComponent<Movement>().speed = 3f;
-                curOdj.GetComponent<Movement>().oddOne = true;
-                curOdj.GetComponent<DestroyOnClick2>().oddOne = true;
+                var item = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+                item.GetComponent<Movement>().speed = 3f;
+                item.GetComponent<Movement>().oddOne = true;
+                item.GetComponent<DestroyOnClick2>().oddOne = true;
             }
         }
     }
@@ -201,15 +201,15 @@ public class Spawner : MonoBehaviour
         {
             if(numbers[i] == 1)
             {
-                var curOdj = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-                curOdj.GetComponent<Movement>().speed = 3f;
+                var item = Instantiate(CottonCandy, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+                item.GetComponent<Movement>().speed = 3f;
             }
             if(numbers[i] == 2)
             {
-                var curOdj = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
-                curOdj.GetComponent<Movement>().speed = 3f;
-                curOdj.GetComponent<Movement>().oddOne = true;
-                curOdj.GetComponent<DestroyOnClick2>().oddOne = true;
+                var item = Instantiate(Corn, new Vector3(-2.5f+i, 5.5f, 0f), Quaternion.identity);
+                item.GetComponent<Movement>().speed = 3f;
+                item.GetComponent<Movement>().oddOne = true;
+                item.GetComponent<DestroyOnClick2>().oddOne = true;
             }
         }
     }

@@ -148,22 +148,22 @@ public class Spawner2 : MonoBehaviour
     // spawns a bad object
     void spawnBad(float xPos)
     {
-        GameObject abc;
+        GameObject item;
 
         int index = Random.RandomRange(0, 4);
-        abc = Instantiate(bad[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
+        item = Instantiate(bad[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
         // Speed is copied at spawn time, so later increases affect only items spawned afterwards.
-        abc.GetComponent<Movement>().speed = speed;
+        item.GetComponent<Movement>().speed = speed;
     }
 
     // Spawns a good object
     void spawnGood(float xPos)
     {
-        GameObject abc;
+        GameObject item;
 
         int index = Random.RandomRange(0, 6);
-        abc = Instantiate(good[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
-        abc.GetComponent<Movement>().speed = speed;
+        item = Instantiate(good[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
+        item.GetComponent<Movement>().speed = speed;
     }
 
     float scriptTime()

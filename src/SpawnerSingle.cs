@@ -39,7 +39,7 @@ public class SpawnerSingle : MonoBehaviour
 
     private float timer;
     private float startTime;
-    private float ScriptStartTime;
+    private float scriptStartTime;
     private float timeSinceStart;
 
     private int score;
@@ -61,7 +61,7 @@ public class SpawnerSingle : MonoBehaviour
     {
         index = HelloWorld.sceneIndex;
         timeSinceStart = Time.time + delay;
-        ScriptStartTime = Time.time + delay;
+        scriptStartTime = Time.time + delay;
 
         // add all the objects to the arrays
         good[0] = Cake1;
@@ -90,23 +90,23 @@ public class SpawnerSingle : MonoBehaviour
 
     void Reset()
     {
-        int _newIndex = HelloWorld.sceneIndex;
+        int newIndex = HelloWorld.sceneIndex;
         // Only a change in the shared scene index restarts the spawner. intervalTime returns to 5,
         // speed to 2 and the delay clock starts again from the current time.
-        if(_newIndex != index)
+        if(newIndex != index)
         {
             isRunning = false;
             timer = 0.0f;
             intervalTime = 5f;
             speed = 2f;
             startTime = 0f;
-            ScriptStartTime = 0f;
+            scriptStartTime = 0f;
             score = 0;
             oldScore = 0;
 
             timeSinceStart = Time.time + delay;
-            ScriptStartTime = Time.time + delay;
-            index = _newIndex;
+            scriptStartTime = Time.time + delay;
+            index = newIndex;
         }
     }
 
@@ -119,7 +119,7 @@ public class SpawnerSingle : MonoBehaviour
 
     void spawnTimer()
     {
-        // ScriptStartTime already includes delay, and scriptTime must then exceed delay again, so
+        // scriptStartTime already includes delay, and scriptTime must then exceed delay again, so
         // the first drop waits twice the delay. With delay 1 at Time.time 10, spawning starts
         // after Time.time 12.
         if (scriptTime() > delay && !player.GetComponent<HelloWorld>().checkGameOver() && HelloWorld.inPos)
@@ -199,27 +199,27 @@ public class SpawnerSingle : MonoBehaviour
     // spawns a bad object
     void spawnBad(float xPos)
     {
-        GameObject abc;
+        GameObject item;
 
         // Upper bounds are exclusive and must equal the array sizes: 5 here, 14 in spawnGood.
         int index = Random.RandomRange(0, 5);
-        abc = Instantiate(bad[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
+        item = Instantiate(bad[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
         // Each item copies speed when spawned, so only later items feel a speed increase.
-        abc.GetComponent<Movement>().speed = speed;
+        item.GetComponent<Movement>().speed = speed;
     }
 
     // Spawns a good object
     void spawnGood(float xPos)
     {
-        GameObject abc;
+        GameObject item;
 
         int index = Random.RandomRange(0, 14);
-        abc = Instantiate(good[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
-        abc.GetComponent<Movement>().speed = speed;
+        item = Instantiate(good[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
+        item.GetComponent<Movement>().speed = speed;
     }
 
     float scriptTime()
     {
-        return Time.time - ScriptStartTime;
+        return Time.time - scriptStartTime;
     }
 }
