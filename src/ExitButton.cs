@@ -10,7 +10,6 @@ public class ExitButton : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Button btn = button.GetComponent<Button>();
         Advertisement.Initialize("YOUR_GAME_ID");
         button.onClick.AddListener(OnPointerClick);
         player = GameObject.Find("Main Camera");

@@ -24,7 +24,6 @@ public class Movement : MonoBehaviour
         mainCamera = GameObject.Find("Main Camera");
         rigid.gravityScale = 0.2f;
         rigid.velocity = Vector2.down * speed;
-        rigid.velocity = Vector2.down * speed;
         int randSpin = Random.Range(-100, 100);
         rigid.AddTorque(randSpin);
         
@@ -40,7 +39,7 @@ public class Movement : MonoBehaviour
     {
         if (collides && gravityUnchanged)
         {
-          rigid.gravityScale = (float).5;
+          rigid.gravityScale = 0.5f;
           gravityUnchanged = false;
         }
 

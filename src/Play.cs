@@ -11,7 +11,6 @@ public class Play : MonoBehaviour
 
         //Calls the TaskOnClick method when you click the Button
 
-        Button btn = play.GetComponent<Button>();
         play.onClick.AddListener(TaskOnClick);
         
     }
