@@ -34,9 +34,6 @@ public class Spawner2 : MonoBehaviour
 
     private GameObject player;
 
-    /// <summary>
-    /// Sizes must match the exclusive RandomRange upper bounds in spawnGood (6) and spawnBad (4).
-    /// </summary>
     private GameObject[] good = new GameObject[6];
     private GameObject[] bad = new GameObject[4];
     /// <summary>
@@ -130,7 +127,7 @@ public class Spawner2 : MonoBehaviour
     // spawns Five objects in a horizontal line along the X axis
     void spawnObject()
     {
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < xPos.Length; i++)
         {
             // if the random number is greater than 60 spawns bad, otherwise spawns good
             int goodOrBad = Random.RandomRange(0, 100);
@@ -150,7 +147,7 @@ public class Spawner2 : MonoBehaviour
     {
         GameObject item;
 
-        int index = Random.RandomRange(0, 4);
+        int index = Random.RandomRange(0, bad.Length);
         item = Instantiate(bad[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
         // Speed is copied at spawn time, so later increases affect only items spawned afterwards.
         item.GetComponent<Movement>().speed = speed;
@@ -161,7 +158,7 @@ public class Spawner2 : MonoBehaviour
     {
         GameObject item;
 
-        int index = Random.RandomRange(0, 6);
+        int index = Random.RandomRange(0, good.Length);
         item = Instantiate(good[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
         item.GetComponent<Movement>().speed = speed;
     }

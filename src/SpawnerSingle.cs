@@ -201,8 +201,7 @@ public class SpawnerSingle : MonoBehaviour
     {
         GameObject item;
 
-        // Upper bounds are exclusive and must equal the array sizes: 5 here, 14 in spawnGood.
-        int index = Random.RandomRange(0, 5);
+        int index = Random.RandomRange(0, bad.Length);
         item = Instantiate(bad[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
         // Each item copies speed when spawned, so only later items feel a speed increase.
         item.GetComponent<Movement>().speed = speed;
@@ -213,7 +212,7 @@ public class SpawnerSingle : MonoBehaviour
     {
         GameObject item;
 
-        int index = Random.RandomRange(0, 14);
+        int index = Random.RandomRange(0, good.Length);
         item = Instantiate(good[index], new Vector3(xPos, 5.5f, 0), Quaternion.identity);
         item.GetComponent<Movement>().speed = speed;
     }
